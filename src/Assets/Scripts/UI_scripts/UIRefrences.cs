@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIRefrences : UIEntity
+{
+    public GameObject[] UIRefs;
+
+}
