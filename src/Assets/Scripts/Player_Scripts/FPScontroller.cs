@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FPScontroller : MonoBehaviour
+{
+    public float mouseSensitivity;
+    public bool isInMainMneu = true;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Look : MonoBehaviour
+{
+    public bool isLookOn, isCamOn, clampLook = true;
+}
