@@ -184,9 +184,8 @@ public static class Game
         foreach (string bar in Generate())
             Show("Loading " + bar);
         Transform level = LevelManager.current.transform;
-        Show($"{level.childCount} pieces, room size {level.GetChild(0).GetComponent<BoxCollider>().size}, NavMesh built {Object.FindObjectOfType<NavMeshSurface>().built}, player at {player.transform.position}, active {player.activeSelf}");
+        Show($"{level.childCount} pieces, room size {level.GetChild(0).GetComponent<BoxCollider>().size}, NavMesh built {string.Join("/", Object.FindObjectOfType<bakeNavMesh>().GetComponents<NavMeshSurface>().Select(n => n.built))}, player at {player.transform.position}, active {player.activeSelf}");
         Spawn();
-        Engine.Frame();
         Look look = player.GetComponent<EnterAct>().camera.GetComponent<Look>();
         var controller = player.GetComponent<FPScontroller>();
         Show($"Spawned: active {player.activeSelf}, main menu {controller.isInMainMneu}, look/camera/clamped {look.isLookOn}/{look.isCamOn}/{look.clampLook}");
@@ -199,26 +198,27 @@ public static class Game
             Engine.Frame(2);
             settings.GetComponent<Slider>().value = 50 + i;
             Engine.Frame();
-            Show($"Escape: menu {settings.activeSelf}, cursor {Cursor.lockState}; slider {50 + i}: sensitivity {controller.mouseSensitivity}");
+            Show($"Escape: menu {settings.activeSelf}, inputs paused {player.GetComponent<EnterAct>().PauseInputs}, cursor {Cursor.lockState}; slider {50 + i}: sensitivity {controller.mouseSensitivity}");
         }
         var crate = Object.FindObjectOfType<Rigidbody>();
         player.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = crate.GetComponent<BoxCollider>(), moveDirection = new Vector3(1, 0, 0) });
         Show($"Push: crate velocity {crate.velocity}");
         GameManager.current.LevelComplete();
-        Show($"Level complete: {Canvases()}");
-        foreach (int stat in new[] { -1, 1, 0, 2 })
+        Show($"Level complete: {Canvases()}, sliders {string.Join(", ", UpgradeStats.Select(n => n + " " + Get<Slider>("UI", n).value))}");
+        Rig rig = player.GetComponent<Player>().Rig;
+        foreach (int stat in new[] { 1, 0, 2 })
         {
-            if (stat >= 0)
-                Object.FindObjectOfType<UpgradeUnbetweenLaod>().SpendPoint(stat);
+            Object.FindObjectOfType<UpgradeUnbetweenLaod>().SpendPoint(stat);
             Engine.Frame();
-            Show($"{(stat < 0 ? "Upgrades" : "SpendPoint(" + stat + ")")}: {string.Join(", ", UpgradeStats.Select(n => n + " " + Get<Slider>("UI", n).value + Get<TMP_Text>("UI", n).text))}, Next zone {Get<Button>("UI", "NextZone").interactable}");
+            Show($"SpendPoint({stat}): Rig STR/Health/AGL/INT {rig.STR}/{rig.Health}/{rig.AGL}/{rig.INT}, text {Get<TMP_Text>("UI", "STR").text}, Next zone {Get<Button>("UI", "NextZone").interactable}");
         }
         ui.setCurrentZone(1);
         GameManager.current.LoadLevel();
         Engine.Frame();
         Show($"Next zone: {Canvases()}");
-        Get<UIRefrences>("UI", "ZoneMenu").InFocus();
-        Show($"Zone menu in focus: start menu {startMenu.activeSelf}");
+        var zoneMenu = Get<UIRefrences>("UI", "ZoneMenu");
+        zoneMenu.InFocus();
+        Show($"Zone menu in focus: shown {zoneMenu.gameObject.activeSelf}, start menu {startMenu.activeSelf}");
         VolumeProfile profile = Object.FindObjectOfType<Volume>().profile;
         profile.TryGet(out Limitless_Glitch1 glitch);
         Show($"Glitch1 active {glitch.active}, bMultiplier {string.Join(", ", Enumerable.Range(0, 3).Select(i => { Engine.Frame(); return glitch.bMultiplier.value; }))}");

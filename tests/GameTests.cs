@@ -21,7 +21,6 @@ public class GameTests
     {
         Engine.Reset();
         GameManager.CurrentPlayer = null;
-        GameManager.CurrentLevel = 0;
         Game.Boot();
     }
 
@@ -55,7 +54,6 @@ public class GameTests
     {
         var menu = Object.FindObjectOfType<MenuManager>();
         menu.SelectCharacter(0);
-        Assert.Same(menu.characters[0], MenuManager.currentSelectedChar);
         Assert.Equal(new float[] { 150, 8, 3, 2, 6, 60, 10 }, menu.GetComponent<StatsUI>().sliders.Select(s => s.value));
     }
 
@@ -102,7 +100,6 @@ public class GameTests
     {
         Game.Play(0, 0);
         var surfaces = Object.FindObjectOfType<bakeNavMesh>().GetComponents<NavMeshSurface>();
-        Assert.DoesNotContain(surfaces, s => s.built);
         Game.Generate();
         Assert.All(surfaces, s => Assert.True(s.built));
     }

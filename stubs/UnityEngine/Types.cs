@@ -62,11 +62,7 @@ public struct Ray
     }
 }
 
-public struct Color
-{
-    public float r, g, b, a;
-    public static readonly Color blue = new Color { b = 1, a = 1 };
-}
+public struct Color { public float r, g, b, a; public static readonly Color blue = new Color { b = 1, a = 1 }; }
 
 public static class Debug
 {
