@@ -34,13 +34,6 @@ public class GameTests
         return player;
     }
 
-    static void Load(int zone)
-    {
-        UI.setCurrentZone(zone);
-        GameManager.current.LoadLevel();
-        Engine.Frame();
-    }
-
     [Fact]
     public void BootShowsTheStartMenuWithTheUIOff()
     {
@@ -73,7 +66,9 @@ public class GameTests
         Game.Play(0, 0);
         LevelManager first = LevelManager.current;
         Assert.True(UI.UICamera.enabled && UI.UIElements[0].enabled && !UI.UIElements[1].enabled);
-        Load(1);
+        UI.setCurrentZone(1);
+        GameManager.current.LoadLevel();
+        Engine.Frame();
         Assert.Equal(1, GameManager.CurrentLevel);
         Assert.True(UI.UIElements[1].enabled);
         Assert.False(first);
