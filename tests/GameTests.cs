@@ -259,9 +259,11 @@ public class GameTests
         var gun = (BluePrintGun)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(BluePrintGun));
         gun.damage = 40;
         gun.shootType = BluePrintGun.ShootType.Burrst;
-        gun.recoilRot = new Vector3(1, 2, 3);
+        gun.gunType = BluePrintGun.GunType.HandGun;
+        gun.recoilRot = gun.HIP_POS = gun.ADS_POS = new Vector3(1, 2, 3);
         var copy = new BluePrintGun(gun);
-        Assert.Equal((40, BluePrintGun.ShootType.Burrst, gun.recoilRot), (copy.damage, copy.shootType, copy.recoilRot));
+        Assert.Equal((40, BluePrintGun.ShootType.Burrst, gun.recoilRot, gun.gunType, gun.HIP_POS, gun.ADS_POS, gun.reciolSpeed),
+            (copy.damage, copy.shootType, copy.recoilRot, copy.gunType, copy.HIP_POS, copy.ADS_POS, copy.reciolSpeed));
     }
 
     [Fact]

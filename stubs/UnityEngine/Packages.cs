@@ -10,6 +10,7 @@ namespace UnityEngine.SceneManagement
     public class Scene
     {
         public string name { get; internal set; }
+        public bool isLoaded => Engine.scenes.Contains(this);
         public GameObject[] GetRootGameObjects() => Engine.objects.Where(o => o.transform.parent == null && o.scene == this).ToArray();
     }
 
@@ -19,8 +20,8 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static void LoadSceneAsync(string sceneName, LoadSceneMode mode) => Engine.pending.Add((sceneName, mode));
-        public static void UnloadSceneAsync(string sceneName) => Engine.pending.Add((sceneName, null));
-        public static Scene GetSceneByName(string name) => Engine.scenes.Find(s => s.name == name);
+        public static void UnloadSceneAsync(string sceneName) => Engine.pending.Add(GetSceneByName(sceneName).isLoaded ? (sceneName, null) : throw new ArgumentException());
+        public static Scene GetSceneByName(string name) => Engine.scenes.Find(s => s.name == name) ?? new Scene();
         public static void MoveGameObjectToScene(GameObject go, Scene scene) => go.loadedIn = scene;
         internal static void Loaded(Scene scene, LoadSceneMode mode) => sceneLoaded?.Invoke(scene, mode);
         internal static void Reset() => sceneLoaded = null;

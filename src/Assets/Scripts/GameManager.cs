@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
 
     public void LoadLevel()
     {
-        if (SceneManager.GetSceneByName("LevelGenerator") != null)
+        if (SceneManager.GetSceneByName("LevelGenerator").isLoaded)
         {
             SceneManager.UnloadSceneAsync("LevelGenerator");
         }

@@ -81,6 +81,10 @@ public class BluePrintGun : ScriptableObject
         shootType = gun.shootType;
         recoilRot = gun.recoilRot;
         reciolPos = gun.reciolPos;
+        reciolSpeed = gun.reciolSpeed;
+        HIP_POS = gun.HIP_POS;
+        ADS_POS = gun.ADS_POS;
+        gunType = gun.gunType;
 
     }
 }
