@@ -24,7 +24,7 @@ public static class Game
 
     static T Add<T>(string name, GameObject parent = null) where T : Component, new() => Make(name, parent).AddComponent<T>();
 
-    public static T Get<T>(string scene, string name) => LeviathanSceneManager.getObejectFromScene(scene, name).GetComponent<T>();
+    public static T Get<T>(string scene, string name) => LeviathanSceneManager.getObjectFromScene(scene, name).GetComponent<T>();
 
     static Slider WithMax(Slider slider, float max)
     {
@@ -171,7 +171,7 @@ public static class Game
         Boot();
         UIManager ui = UIManager.current;
         string Canvases() => $"UI camera {ui.UICamera.enabled}, canvases {ui.UIElements[0].enabled}/{ui.UIElements[1].enabled}";
-        GameObject startMenu = LeviathanSceneManager.getObejectFromScene("UI", "StartMenu");
+        GameObject startMenu = LeviathanSceneManager.getObjectFromScene("UI", "StartMenu");
         Show($"Boot: start menu {startMenu.activeSelf}, {Canvases()}");
         var menu = Object.FindObjectOfType<MenuManager>();
         for (int i = 0; i < menu.characters.Length; i++)
@@ -188,10 +188,10 @@ public static class Game
         Spawn();
         Look look = player.GetComponent<EnterAct>().camera.GetComponent<Look>();
         var controller = player.GetComponent<FPScontroller>();
-        Show($"Spawned: active {player.activeSelf}, main menu {controller.isInMainMneu}, look/camera/clamped {look.isLookOn}/{look.isCamOn}/{look.clampLook}");
+        Show($"Spawned: active {player.activeSelf}, main menu {controller.isInMainMenu}, look/camera/clamped {look.isLookOn}/{look.isCamOn}/{look.clampLook}");
         var sight = Leviathan.Find.FindChild(player.transform, "Weapon").GetComponent<Sight>();
         Show($"Weapon at {sight.transform.position}, hand at {sight.GetComponent<weaponParenting>().parentTo.position}, sight at {sight.attachmentPos}, ray {sight.sightRay.origin} -> {sight.sightRay.direction}");
-        GameObject settings = LeviathanSceneManager.getObejectFromScene("Player", "SettingMenu");
+        GameObject settings = LeviathanSceneManager.getObjectFromScene("Player", "SettingMenu");
         for (int i = 0; i < 2; i++)
         {
             Engine.Press(KeyCode.Escape);

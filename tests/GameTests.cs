@@ -24,7 +24,7 @@ public class GameTests
         Game.Boot();
     }
 
-    static GameObject RootObject(string scene, string name) => LeviathanSceneManager.getObejectFromScene(scene, name);
+    static GameObject RootObject(string scene, string name) => LeviathanSceneManager.getObjectFromScene(scene, name);
 
     static GameObject Spawned()
     {
@@ -109,7 +109,7 @@ public class GameTests
         Game.Spawn();
         Look look = player.GetComponent<EnterAct>().camera.GetComponent<Look>();
         Assert.True(player.activeSelf && look.isLookOn && look.isCamOn);
-        Assert.False(look.clampLook || player.GetComponent<FPScontroller>().isInMainMneu);
+        Assert.False(look.clampLook || player.GetComponent<FPScontroller>().isInMainMenu);
     }
 
     [Fact]

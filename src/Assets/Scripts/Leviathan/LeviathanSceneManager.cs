@@ -13,7 +13,7 @@ namespace Leviathan.Scenes
             SceneManager.LoadSceneAsync(sceneName, LoadSceneMode.Additive);
         }
 
-        public static GameObject getObejectFromScene(string sceneName, string objectName)
+        public static GameObject getObjectFromScene(string sceneName, string objectName)
         {
             foreach (GameObject obj in SceneManager.GetSceneByName(sceneName).GetRootGameObjects())
             {

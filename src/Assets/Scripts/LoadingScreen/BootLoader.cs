@@ -16,7 +16,7 @@ public class BootLoader : MonoBehaviour
 
         if(scene.name == "UI")
         {
-            LeviathanSceneManager.getObejectFromScene("UI", "StartMenu").SetActive(true);
+            LeviathanSceneManager.getObjectFromScene("UI", "StartMenu").SetActive(true);
             UIManager.current.UICamera.enabled = false;
             UIManager.current.UIElements[0].enabled = false;
             UIManager.current.UIElements[1].enabled = false;

@@ -10,7 +10,7 @@ public class GetUIRefrences : MonoBehaviour
     {
    
         LeviathanSceneManager.MarkSceneImmortalFromGameObject(gameObject);
-        GameManagerRef = LeviathanSceneManager.getObejectFromScene("GameManager", "GameManager");
+        GameManagerRef = LeviathanSceneManager.getObjectFromScene("GameManager", "GameManager");
     }
 
     public void SetCurrentPlayer()

@@ -24,7 +24,7 @@ public class PlayerSpawnPos : MonoBehaviour
         Player.transform.position = transform.position + new Vector3(0,Player.GetComponent<CharacterController>().height/2,0);
         if (!UIManager.current.UICamera.enabled)
         {
-            Player.GetComponent<FPScontroller>().isInMainMneu = false;
+            Player.GetComponent<FPScontroller>().isInMainMenu = false;
             look.isLookOn = true;
             look.isCamOn = true;
             look.clampLook = false;

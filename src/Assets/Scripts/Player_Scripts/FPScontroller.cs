@@ -3,5 +3,5 @@ using UnityEngine;
 public class FPScontroller : MonoBehaviour
 {
     public float mouseSensitivity;
-    public bool isInMainMneu = true;
+    public bool isInMainMenu = true;
 }
