@@ -12,17 +12,17 @@ public class loadingBar : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        SceneManager.sceneLoaded += StartLadingBar;
+        SceneManager.sceneLoaded += StartLoadingBar;
         
         LoadingBar = GetComponent<Slider>();
     }
 
     void OnDestroy()
     {
-        SceneManager.sceneLoaded -= StartLadingBar;
+        SceneManager.sceneLoaded -= StartLoadingBar;
     }
 
-    void StartLadingBar(Scene scene, LoadSceneMode loadSceneMode)
+    void StartLoadingBar(Scene scene, LoadSceneMode loadSceneMode)
     {
        if(scene.name == "LevelGenerator")
         {

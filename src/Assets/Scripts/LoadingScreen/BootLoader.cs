@@ -8,10 +8,10 @@ public class BootLoader : MonoBehaviour
     {    
         LeviathanSceneManager.LoadAdditiveScene("UI");
         LeviathanSceneManager.LoadAdditiveScene("Startmenu");
-        SceneManager.sceneLoaded += setSartUI;   
+        SceneManager.sceneLoaded += setStartUI;   
     }
 
-    void setSartUI(Scene scene, LoadSceneMode loadSceneMode)
+    void setStartUI(Scene scene, LoadSceneMode loadSceneMode)
     {
 
         if(scene.name == "UI")

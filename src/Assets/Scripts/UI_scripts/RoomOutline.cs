@@ -5,14 +5,14 @@ using UnityEngine;
 public class RoomOutline : MonoBehaviour
 {
     public int size = 100;
-    BoxCollider bounderies;
+    BoxCollider boundaries;
    
     // Start is called before the first frame update
     void Start()
     {
 
-       bounderies =  GetComponent<BoxCollider>();
-        bounderies.size = new Vector3(size,size,size);
+       boundaries =  GetComponent<BoxCollider>();
+        boundaries.size = new Vector3(size,size,size);
                 
     }
 

@@ -15,22 +15,22 @@ public class UpgradeUnbetweenLaod : MonoBehaviour
     string txt = "+";
 
     bool hidePointBtn;
-    bool nextLevelLaoded;
+    bool nextLevelLoaded;
     Scene SceneCheck;
     // Start is called before the first frame update
     void Start()
     {
 
         ResetPoints();
-        GameManager.current.OnLevelComplete += GetPlayerSats;
+        GameManager.current.OnLevelComplete += GetPlayerStats;
     }
 
     private void OnDestroy()
     {
-        GameManager.current.OnLevelComplete -= GetPlayerSats;
+        GameManager.current.OnLevelComplete -= GetPlayerStats;
     }
 
-    void GetPlayerSats(GameObject obj)
+    void GetPlayerStats(GameObject obj)
     {
         Player = obj.GetComponent<Player>();
         sldr_Stats[0].value = Player.Rig.STR;
@@ -47,7 +47,7 @@ public class UpgradeUnbetweenLaod : MonoBehaviour
     {
         Points[0] = 2;
         Points[1] = 1;
-        nextLevelLaoded = false;
+        nextLevelLoaded = false;
     }
 
 
