@@ -21,7 +21,7 @@ public class StatsUI : MonoBehaviour
     {
         player = MenuManager.currentSelectedChar.GetComponent<Player>();
         sliders[0].value = player.Rig.Health; sliders[1].value = player.Rig.STR; sliders[2].value = player.Rig.AGL; sliders[3].value = player.Rig.INT; sliders[4].value = player.Rig.Armor;
-        sliders[5].value = player.Rig.BatteryCapacity; ; sliders[6].value = player.Rig.MoveSpeed +player.Rig.SprintSpeed;
+        sliders[5].value = player.Rig.BatteryCapacity; sliders[6].value = player.Rig.MoveSpeed +player.Rig.SprintSpeed;
 
     }
 }
